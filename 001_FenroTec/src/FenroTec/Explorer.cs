@@ -20,9 +20,9 @@ namespace FenroTec
         private bool dataChange = false;
         public bool autorun = false;
         internal static bool showVersions = false;
-        public static int COL_DATA = 1;
-        public static int COL_TAM = 2;
-        public static int COL_TAXA = 3;
+        public static int COL_DATA = 2;
+        public static int COL_TAM = 3;
+        public static int COL_TAXA = 4;
         public static DateTime DATA_NULL = new DateTime(0);
         private string zipFile = "";
         /// <summary>
@@ -434,7 +434,7 @@ namespace FenroTec
         }
         private void shellListView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && !e.Handled)
             {
                 DeleteFL();
             }

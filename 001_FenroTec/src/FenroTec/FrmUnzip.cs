@@ -714,7 +714,7 @@ namespace FenroTec
 
                     zis.Close();
                     zis = new ZipInputStream(File.OpenRead(this.zipFile));
-                    zisEntry = zis.GetEntry(name);
+                    for (zisEntry = zis.GetNextEntry(); zisEntry != null && zisEntry.Name != name; zisEntry = zis.GetNextEntry()) { }
                     if (zisEntry == null)
                     {
                         return false;

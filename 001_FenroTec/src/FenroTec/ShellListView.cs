@@ -301,6 +301,8 @@ namespace FenroTec
 					{
 						ExcluirSelecionados() ;
 					}
+					// Keeps the form's own Delete handler from deleting what was just declined.
+					else e.Handled = true ;
 				}
 			}
 			catch(Exception e1){  Util.TrataErro("36-RT:"+e1.ToString()) ;}
@@ -316,6 +318,7 @@ namespace FenroTec
 					if( OrdemOrdenação == SortOrder.Ascending ) OrdemOrdenação = SortOrder.Descending ;
 					else OrdemOrdenação = SortOrder.Ascending ;
 				}
+				else OrdemOrdenação = SortOrder.Ascending ;
 
 				ColOrdenação = e.Column ;
 				this.Sorting = OrdemOrdenação ;
@@ -344,6 +347,9 @@ namespace FenroTec
 		{
 			try
 			{
+				// Descending order compares the items the other way round.
+				if( ((ListViewItem)x).ListView.Sorting == SortOrder.Descending ) { object t = x ; x = y ; y = t ; }
+
 				// Tam e taxa.
 				if( col == Explorer.COL_TAM || col == Explorer.COL_TAXA )
 				{

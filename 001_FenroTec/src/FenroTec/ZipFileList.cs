@@ -476,7 +476,7 @@ namespace FenroTec
         }
 
         //------------------------
-        private void addEmptyFolder(string dir, string baseDir)
+        private void addEmptyFolder(string dir, string oldBaseDir, string baseDir)
         {
             try
             {
@@ -484,11 +484,11 @@ namespace FenroTec
                 string name;
 
                 if (baseDir == "")
-                    name = dir.Substring(3);
+                    name = dir.Substring(Path.GetPathRoot(dir).Length);
                 else
-                    name = Util.ComBarraX(baseDir) + Path.GetFileName(dir);
+                    name = Util.ComBarraX(baseDir) + dir.Substring(Util.ComBarraX(oldBaseDir).Length);
 
-                Add(new ZipData(name, dir, fi.CreationTime, 0, 0f, false, true));
+                Add(new ZipData(name.Replace("/", "\\"), dir, fi.CreationTime, 0, 0f, false, true));
                 IComparer myComparer = new CompareData();
                 Sort(myComparer);
             }
@@ -514,10 +514,10 @@ namespace FenroTec
                             string name;
 
                             if (baseDir == "")
-                                name = f.Substring(3);
+                                name = f.Substring(Path.GetPathRoot(f).Length);
                             else
-                                name = Util.ComBarraX(baseDir) + f.Substring(oldBaseDir.Length);
-                            Add(f, name);
+                                name = Util.ComBarraX(baseDir) + f.Substring(Util.ComBarraX(oldBaseDir).Length);
+                            Add(f, name.Replace("/", "\\"));
                         }
                         catch
                         {
@@ -533,7 +533,7 @@ namespace FenroTec
                 // folders are implied by the paths of their contents.
                 if (files.Length == 0 && dirs.Length == 0)
                 {
-                    addEmptyFolder(dir, baseDir);
+                    addEmptyFolder(dir, oldBaseDir, baseDir);
                 }
                 // Keeps the window responsive while large folder trees are walked.
                 System.Windows.Forms.Application.DoEvents();

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace ICSharpCode.SharpZipLib.GZip
 {
@@ -34,7 +34,7 @@ namespace ICSharpCode.SharpZipLib.GZip
 			byte[] gzipHeader = {
 
 							(byte)(GZipConstants.GZIP_MAGIC >> 8),
-							(byte) GZipConstants.GZIP_MAGIC,
+							unchecked((byte) GZipConstants.GZIP_MAGIC),
 							(byte) Deflater.DEFLATED,
 							0,					// Flags
 							(byte) mod_time,
@@ -45,14 +45,14 @@ namespace ICSharpCode.SharpZipLib.GZip
 							(byte) 255// OTHER;
 							};
 
-			baseOutputStream.Write(gzipHeader, 0, gzipHeader.Length);
+			baseOutputStream_.Write(gzipHeader, 0, gzipHeader.Length);
 		}
 
 		public override void Write(byte[] buf, int off, int len)
 		{
 			// The CRC covers the uncompressed bytes, so it is updated before they are handed to
 			// the deflater.
-			crc.Update(buf, off, len);
+			crc.Update(new ArraySegment<byte>(buf, off, len));
 			base.Write(buf, off, len);
 		}
 
@@ -61,7 +61,7 @@ namespace ICSharpCode.SharpZipLib.GZip
 			// Finish writes the footer; closing the base stream first would lose it.
 			Finish();
 			if (IsStreamOwner)
-				baseOutputStream.Close();
+				baseOutputStream_.Close();
 		}
 
 		public void SetLevel(int level)
@@ -71,21 +71,21 @@ namespace ICSharpCode.SharpZipLib.GZip
 			throw new ArgumentOutOfRangeException("level");
 			}
 
-			def.SetLevel(level);
+			deflater_.SetLevel(level);
 		}
 
 		public int GetLevel()
 		{
-			return def.GetLevel();
+			return deflater_.GetLevel();
 		}
 
 		public override void Finish()
 		{
 			base.Finish();
 
-			// The footer's size field holds the input length in 32 bits; TotalIn is an int here,
-			// so the length is taken modulo 2^32.
-			int totalIn = def.TotalIn;
+			// The footer's size field holds the input length in 32 bits; TotalIn is a long, so
+			// the cast takes the length modulo 2^32.
+			int totalIn = (int)deflater_.TotalIn;
 			int crcValue = (int) (crc.Value & 0xffffffff);
 
 			// CRC value.
@@ -101,7 +101,7 @@ namespace ICSharpCode.SharpZipLib.GZip
 				(byte) (totalIn >> 24)
 			};
 
-			baseOutputStream.Write(footer, 0, footer.Length);
+			baseOutputStream_.Write(footer, 0, footer.Length);
 		}
 	}
 }
