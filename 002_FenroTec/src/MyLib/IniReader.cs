@@ -23,10 +23,11 @@ namespace MyLib
 			foreach (string linha in File.ReadAllLines(arquivo))
 			{
 				string l = linha.Trim();
+				int igual = l.IndexOf('=');
 				if (l.StartsWith("[") && l.EndsWith("]"))
 					seção = Seção(l.Substring(1, l.Length - 2).Trim());
-				else if (seção != null && l.IndexOf('=') > 0 && !l.StartsWith(";"))
-					seção.Add(new string[] { l.Substring(0, l.IndexOf('=')).Trim(), l.Substring(l.IndexOf('=') + 1).Trim() });
+				else if (seção != null && igual > 0 && !l.StartsWith(";"))
+					seção.Add(new string[] { l.Substring(0, igual).Trim(), l.Substring(igual + 1).Trim() });
 			}
 		}
 
