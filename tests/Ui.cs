@@ -12,7 +12,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
 /// Drives the program as a user does: starts its window the way Main does, and answers each modal
-/// dialog in turn from a WinForms timer that finds it open and presses its button.
+/// dialog in turn from a robot that finds it open and presses its button.
 /// </summary>
 static class Ui
 {
