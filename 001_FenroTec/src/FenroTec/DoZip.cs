@@ -52,11 +52,10 @@ namespace FenroTec
                 zip = update ? new ZipFile(cfg.Destination) : ZipFile.Create(cfg.Destination);
                 if (cfg.EncriptAll)
                     zip.Password = cfg.Password;
-                ArrayList antigas = new ArrayList();
-                foreach (ZipEntry ze in zip)
-                    antigas.Add(ze);
                 zip.BeginUpdate();
-                foreach (ZipEntry ze in antigas)
+                // The entries read are those of the archive as it was; the update changes them
+                // only on commit.
+                foreach (ZipEntry ze in zip)
                 {
                     if (removeList.Contains(Util.SemBarra(ze.Name.Replace("/", "\\")).ToUpper()))
                         zip.Delete(ze);
