@@ -71,7 +71,7 @@ public class EditTests
     [Fact]
     public void DeletedFilesAndFoldersAreGoneAfterSavingAndDelAsksFirst()
     {
-        string zip = Ui.MakeZip(Ui.NewDir(), null, "docs/a.txt", "docs/b.txt", "docs/c.txt", "img/c.txt", "img/sub/d.txt", "top.txt");
+        string zip = Ui.MakeZip(Ui.NewDir(), null, "docs/a.txt", "docs/b.txt", "docs/c.txt", "img/", "img/c.txt", "img/sub/", "img/sub/d.txt", "top.txt");
         Ui.Run(() =>
         {
             Explorer ex = Ui.Start("/u", zip);
@@ -89,7 +89,7 @@ public class EditTests
 
             Ui.SelectFolder(ex, "img");
             Ui.Click(ex, "btDeleteFolder");
-            Assert.Equal(new[] { "docs/a.txt", "docs/b.txt", "docs/c.txt", "img/c.txt", "img/sub/d.txt", "top.txt" }, Ui.Entries(zip));
+            Assert.Equal(new[] { "docs/a.txt", "docs/b.txt", "docs/c.txt", "img/", "img/c.txt", "img/sub/", "img/sub/d.txt", "top.txt" }, Ui.Entries(zip));
             Ui.Click(ex, "btSave");
             Assert.Equal(new[] { "docs/c.txt", "top.txt" }, Ui.Entries(zip));
             Assert.Equal(new[] { "docs" }, Ui.Tree(ex).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));

@@ -43,16 +43,14 @@ static class Ui
     }
 
     /// <summary>
-    /// Writes a zip whose entries hold their own names; names ending in / are folders. Like most
-    /// tools, it writes no Zip64 data for small entries (the package's default does, and its
-    /// update cannot carry such entries over).
+    /// Writes a zip whose entries hold their own names; names ending in / are folders. The
+    /// package's defaults give each entry Zip64 extra fields.
     /// </summary>
     public static string MakeZip(string dir, string password, params string[] names)
     {
         string zip = Path.Combine(dir, "test.zip");
         using (ZipOutputStream zos = new ZipOutputStream(File.Create(zip)))
         {
-            zos.UseZip64 = UseZip64.Off;
             zos.Password = password;
             foreach (string name in names)
             {

@@ -377,9 +377,9 @@ namespace FenroTec
                     string n = getName(i);
 
                     // The separator check after dir keeps a sibling like "abc2" from matching a
-                    // delete of "abc"; an empty dir matches everything.
+                    // delete of "abc"; dir's own entry matches, and an empty dir matches everything.
                     bool b = dir == "" || n.ToLower().StartsWith(dir.ToLower()) &&
-                        n.Length > dir.Length && n[dir.Length] == '\\';
+                        (n.Length == dir.Length || n[dir.Length] == '\\');
 
                     if (b)
                     {
