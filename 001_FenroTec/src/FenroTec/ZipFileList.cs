@@ -476,19 +476,26 @@ namespace FenroTec
         }
 
         //------------------------
+        // The entry name of a path being added: with no baseDir, the path without its root; else
+        // baseDir followed by the part of the path below oldBaseDir.
+        private static string NomeEntrada(string path, string oldBaseDir, string baseDir)
+        {
+            string name;
+
+            if (baseDir == "")
+                name = path.Substring(Path.GetPathRoot(path).Length);
+            else
+                name = Util.ComBarraX(baseDir) + path.Substring(Util.ComBarraX(oldBaseDir).Length);
+            return name.Replace("/", "\\");
+        }
+
+        //------------------------
         private void addEmptyFolder(string dir, string oldBaseDir, string baseDir)
         {
             try
             {
                 DirectoryInfo fi = new DirectoryInfo(dir);
-                string name;
-
-                if (baseDir == "")
-                    name = dir.Substring(Path.GetPathRoot(dir).Length);
-                else
-                    name = Util.ComBarraX(baseDir) + dir.Substring(Util.ComBarraX(oldBaseDir).Length);
-
-                Add(new ZipData(name.Replace("/", "\\"), dir, fi.CreationTime, 0, 0f, false, true));
+                Add(new ZipData(NomeEntrada(dir, oldBaseDir, baseDir), dir, fi.CreationTime, 0, 0f, false, true));
                 IComparer myComparer = new CompareData();
                 Sort(myComparer);
             }
@@ -511,13 +518,7 @@ namespace FenroTec
                         try
                         {
                             FileInfo fi = new FileInfo(f);
-                            string name;
-
-                            if (baseDir == "")
-                                name = f.Substring(Path.GetPathRoot(f).Length);
-                            else
-                                name = Util.ComBarraX(baseDir) + f.Substring(Util.ComBarraX(oldBaseDir).Length);
-                            Add(f, name.Replace("/", "\\"));
+                            Add(f, NomeEntrada(f, oldBaseDir, baseDir));
                         }
                         catch
                         {
