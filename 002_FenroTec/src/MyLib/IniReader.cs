@@ -47,11 +47,15 @@ namespace MyLib
 		public string ReadString(string section, string key, string def)
 		{
 			List<string[]> seção;
-			if (valores.TryGetValue(section, out seção))
-				foreach (string[] par in seção)
-					if (string.Equals(par[0], key, StringComparison.OrdinalIgnoreCase))
-						return par[1];
+			int i;
+			if (valores.TryGetValue(section, out seção) && (i = Posição(seção, key)) >= 0)
+				return seção[i][1];
 			return def;
+		}
+
+		private static int Posição(List<string[]> seção, string key)
+		{
+			return seção.FindIndex(par => string.Equals(par[0], key, StringComparison.OrdinalIgnoreCase));
 		}
 
 		/// <summary>Sets a key and saves the file</summary>
@@ -59,7 +63,7 @@ namespace MyLib
 		{
 			List<string[]> seção = Seção(section);
 			string[] novo = new string[] { key, value };
-			int i = seção.FindIndex(par => string.Equals(par[0], key, StringComparison.OrdinalIgnoreCase));
+			int i = Posição(seção, key);
 			if (i >= 0)
 				seção[i] = novo;
 			else
