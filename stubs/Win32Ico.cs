@@ -1,6 +1,7 @@
-// Stand-in for the Windows shell's icon lookup (shell32 SHGetFileInfo), which this machine lacks.
-// It answers every name with one blank placeholder icon, an icon index that tells a file (1)
-// from a folder (0), and no attributes.
+// Stand-in for the Windows shell's icon lookup (shell32 SHGetFileInfo) and user32's DestroyIcon,
+// which this machine lacks. It answers every name with a new handle to a blank placeholder icon,
+// an icon index that tells a file (1) from a folder (0), and no attributes; DestroyIcon frees
+// such a handle, which under Mono's GDI+ is a bitmap.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -28,7 +29,7 @@ namespace MyLib
 	{
 		const uint FILE_ATTRIBUTE_DIRECTORY = 16;
 
-		private static IntPtr hIconVazio = IntPtr.Zero;
+		private static Bitmap vazio = new Bitmap(16, 16);
 
 		[StructLayout(LayoutKind.Sequential)]
 		public struct SHFILEINFO
@@ -40,15 +41,18 @@ namespace MyLib
 
 		public static IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, SHGFI uFlags)
 		{
-			if (hIconVazio == IntPtr.Zero)
-			{
-				using (Bitmap vazio = new Bitmap(16, 16))
-					hIconVazio = vazio.GetHicon();
-			}
-			psfi.hIcon = hIconVazio;
+			psfi.hIcon = vazio.GetHicon();
 			psfi.iIcon = (dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) != 0 ? 0 : 1;
 			psfi.dwAttributes = 0;
 			return new IntPtr(1);
+		}
+
+		[DllImport("gdiplus.dll")]
+		private static extern int GdipDisposeImage(IntPtr image);
+
+		public static bool DestroyIcon(IntPtr hIcon)
+		{
+			return GdipDisposeImage(hIcon) == 0;
 		}
 	}
 }

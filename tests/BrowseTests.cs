@@ -65,6 +65,10 @@ public class BrowseTests
             Assert.Equal("10", a.SubItems[3].Text);
             Assert.Equal("docs", a.SubItems[5].Text);
             Assert.Equal(new[] { "sub" }, Ui.Tree(ex).SelectedNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            // Collecting another folder's names leaves the shown list and its count as they were.
+            Assert.Equal(new[] { "docs\\sub\\b.txt" }, ((ShellListViewb)list).GetFiles("docs\\sub").Cast<string>());
+            Assert.Equal(new[] { "a.txt", "mmmmmm.txt", "zz.txt" }, Ui.Listed(ex).OrderBy(n => n));
+            Assert.Equal("3 files", Ui.Find<Label>(ex, "lblFileNumber").Text);
 
             MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(3) });

@@ -154,6 +154,16 @@ public class EditTests
             With(Ui.Press("OK", "There was errors saving to " + zip), () => Ui.Click(ex, "btSave"));
             Assert.Equal(new[] { "top.txt" }, Ui.Entries(zip));
             Assert.True(Ui.Find<Button>(ex, "btSave").Enabled);
+
+            // A restore that saves first stops when the save fails, and the changes stay.
+            Ui.SelectFolder(ex, "");
+            using (Ui.Robot r = Ui.Answer(Ui.Press("Yes", "Save zip file?"), Ui.Press("OK", "There was errors saving to " + zip)))
+            {
+                Ui.Click(ex, "btRestoreFolder");
+                Assert.True(r.Done);
+            }
+            Ui.SelectFolder(ex, "");
+            Assert.Equal(new[] { "gone.txt", "top.txt" }, Ui.Listed(ex).OrderBy(n => n));
             With(Ui.Press("No", "Save zip file?"), () => ex.Close());
         });
     }

@@ -23,6 +23,15 @@ public class LibraryTests
         using (GZipStream gunzip = new GZipStream(new MemoryStream(packed.ToArray()), CompressionMode.Decompress))
             gunzip.CopyTo(back);
         Assert.Equal(data, back.ToArray());
+
+        // Finish and then Close writes the footer once.
+        MemoryStream finished = new MemoryStream();
+        using (GZipOutputStream gz = new GZipOutputStream(finished))
+        {
+            gz.Write(data, 0, data.Length);
+            gz.Finish();
+        }
+        Assert.Equal(packed.ToArray().Skip(10), finished.ToArray().Skip(10));
     }
 
     [Fact]

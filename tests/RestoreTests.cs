@@ -111,17 +111,20 @@ public class RestoreTests
     [Fact]
     public void AWrongPasswordOffersRetryAndTheAcceptedOneOpensTheNextEntryToo()
     {
-        string zip = Ui.MakeZip(Ui.NewDir(), "secret", "docs/a.txt", "docs/b.txt");
+        string zip = Ui.MakeZip(Ui.NewDir(), "secret", "docs/a.txt", "docs/b.txt", "docs/c.txt");
         InHome(dest => Ui.Run(() =>
         {
+            // The selected entries follow an encrypted one that is not restored.
             Explorer ex = Start(zip);
             Ui.SelectFolder(ex, "docs");
-            Restore(ex, "btRestoreFolder", dest,
+            Ui.SelectFiles(ex, "b.txt", "c.txt");
+            Restore(ex, "btRestoreFile", dest,
                 Ui.Press("OK", "Password", Ui.Type("wrong")),
                 Ui.Press("Retry", "Wrong password"),
                 Ui.Press("OK", "Password", Ui.Type("secret")));
-            Assert.Equal("docs/a.txt", Read(dest, "docs", "a.txt"));
             Assert.Equal("docs/b.txt", Read(dest, "docs", "b.txt"));
+            Assert.Equal("docs/c.txt", Read(dest, "docs", "c.txt"));
+            Assert.False(File.Exists(Path.Combine(dest, "docs", "a.txt")));
 
             // Cancel in the prompt stops the restore.
             Directory.Delete(Path.Combine(dest, "docs"), true);

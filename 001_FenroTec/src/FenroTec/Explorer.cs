@@ -209,7 +209,8 @@ namespace FenroTec
             RestoreFile(false);
         }
         /// <summary>
-        /// Returns true when nothing is pending or after a save, false when the user declines.
+        /// Returns true when nothing is pending or after a save, false when the user declines or
+        /// the save fails.
         /// Restores read the archive file on disk, so unsaved edits would be missing from them.
         /// Callers abort on false.
         /// </summary>
@@ -222,6 +223,11 @@ namespace FenroTec
                     if (MessageBox.Show("Save zip file?", Messages.Msg1, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         SaveZipFile();
+                        // A failed save leaves Save enabled and the changes pending; nothing is restored.
+                        if (btSave.Enabled)
+                        {
+                            return false;
+                        }
                         zipFileList = new ZipFileList(zipFile);
                         UpdateTree();
                         sTV1.SelectedNode = sTV1.Nodes[0];

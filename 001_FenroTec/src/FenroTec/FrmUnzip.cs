@@ -160,7 +160,7 @@ namespace FenroTec
                 treeView.ImageList = this.TV1.ImageList;
                 treeView.ImageIndex = this.TV1.ImageIndex;
                 treeView.Location = this.TV1.Location;
-                treeView.SelectedImageIndex = treeView.SelectedImageIndex;
+                treeView.SelectedImageIndex = this.TV1.SelectedImageIndex;
                 treeView.Size = this.TV1.Size; ;
                 treeView.TabIndex = this.TV1.TabIndex;
                 this.Controls.Add(treeView);
@@ -247,6 +247,13 @@ namespace FenroTec
                         // not listed are skipped without any feedback.
                         if (fileList != null && indexUnziped == -1)
                         {
+                            // An encrypted entry cannot be read through without its password, so
+                            // the archive is reopened at the next listed entry; with none left the
+                            // restore is done.
+                            if (zisEntry.IsCrypted && !AbreEm(ref zis, zisEntry.Name, true))
+                            {
+                                break;
+                            }
                             continue;
                         }
                         this.strFeedback.CurrentFileName = zisEntry.Name;
@@ -291,6 +298,8 @@ namespace FenroTec
                 {
                     Util.TrataErro(ex.ToString());
                 }
+                // A retry may have reopened the archive into zis; the caller closes only the first.
+                zis.Close();
                 // The result is opened only after a run with no failures and no cancel.
                 if (!fCancelar && Abre && resultados.Falhas == 0)
                 {
@@ -661,6 +670,35 @@ namespace FenroTec
             }
         }
 
+        /// <summary>
+        /// Reopens zis at the header of the entry nome, or with seguinte at the first listed entry
+        /// stored after it, so the entries before that one are not read. False when there is none.
+        /// </summary>
+        private bool AbreEm(ref ZipInputStream zis, string nome, bool seguinte)
+        {
+            long posição = -1;
+            using (ZipFile zf = new ZipFile(this.zipFile))
+            {
+                long início = zf.GetEntry(nome).Offset;
+                foreach (ZipEntry ze in zf)
+                {
+                    if (seguinte ? ze.Offset > início && (posição < 0 || ze.Offset < posição) && fileList.Contains(ze.Name.Replace("/", "\\")) : ze.Offset == início)
+                    {
+                        posição = ze.Offset;
+                    }
+                }
+            }
+            zis.Close();
+            if (posição < 0)
+            {
+                return false;
+            }
+            FileStream arquivo = File.OpenRead(this.zipFile);
+            arquivo.Position = posição;
+            zis = new ZipInputStream(arquivo);
+            return true;
+        }
+
         private bool ReadAndGetPassword(ref ZipInputStream zis, ref ZipEntry zisEntry, ref byte[] data, out int size)
         {
             size = -1;
@@ -712,9 +750,11 @@ namespace FenroTec
                     string name = zisEntry.Name;
 
 
-                    zis.Close();
-                    zis = new ZipInputStream(File.OpenRead(this.zipFile));
-                    for (zisEntry = zis.GetNextEntry(); zisEntry != null && zisEntry.Name != name; zisEntry = zis.GetNextEntry()) { }
+                    if (!AbreEm(ref zis, name, false))
+                    {
+                        return false;
+                    }
+                    zisEntry = zis.GetNextEntry();
                     if (zisEntry == null)
                     {
                         return false;
@@ -723,6 +763,8 @@ namespace FenroTec
                     {
                         return false;
                     }
+                    // The password to try now is one the user typed.
+                    hasRead = false;
                     try
                     {
                         size = zis.Read(data, 0, data.Length);

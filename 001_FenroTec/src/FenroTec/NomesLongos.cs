@@ -59,6 +59,9 @@ namespace FenroTec
 					return "";
 				// Fixed name in the temp folder, so each call overwrites the previous list.
 				string nomeTmp = Path.GetTempPath() +  NOME_LISTA;
+				// The list an earlier call left hidden is made writable again before it is overwritten.
+				if(File.Exists(nomeTmp))
+					File.SetAttributes(nomeTmp, FileAttributes.Normal);
 				using(StreamWriter os = new StreamWriter(nomeTmp))
 				{
 					foreach(string nome in listaNomesLongos)

@@ -62,9 +62,8 @@ namespace FenroTec
 					{
                         Cursor.Current = Cursors.Default;
                     }
+					controle.Enabled = true;
 				}
-				// The control is enabled on every reset, even while the count is still above zero.
-				controle.Enabled = true;
 			}
 			catch( Exception e)
 			{

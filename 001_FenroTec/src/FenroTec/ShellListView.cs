@@ -85,15 +85,15 @@ namespace FenroTec
 
 					// Desativa ordenação enquanto estiver inserindo items.
 					this.Sorting = SortOrder.None ;
-					this.Items.Clear() ;
-					// In names-only mode nothing is added to Items, so no batch update is begun,
-					// yet EndUpdate still runs in finally.
+					// In names-only mode the shown items and buttons stay as they are and nothing is
+					// added to Items, so no batch update is begun, yet EndUpdate still runs in finally.
+					if( !sóListar ) this.Items.Clear() ;
 					if( !sóListar ) BeginUpdate() ;
 
 					Populate(dirAtual) ;
 				
-					if( btDelete != null) btDelete.Enabled = false ;
-					if( btRestore != null) btRestore.Enabled = false ;
+					if( btDelete != null && !sóListar ) btDelete.Enabled = false ;
+					if( btRestore != null && !sóListar ) btRestore.Enabled = false ;
 				}
 				finally
 				{
@@ -171,7 +171,8 @@ namespace FenroTec
 					Feedback(n,list.Count) ;
 				}
 			}
-			catch( Exception e){	Util.TrataErro(e.ToString()) ;}
+			// GetFiles answers null when the listing fails.
+			catch( Exception e){	Util.TrataErro(e.ToString()) ; listagem = null ;}
 		  }
 		  catch(Exception e){  Util.TrataErro("28-RT:"+e.ToString()) ;}
 		}
@@ -221,9 +222,7 @@ namespace FenroTec
 		  try
 		  {
 			TimeSpan t = DateTime.Now - HoraÚltimoFeedBack ;
-			// t.Seconds is the seconds part, not the total, so a gap of 60 s or more reads as 0
-			// and can skip one update.
-			if( t.Seconds >= 1 )
+			if( t.TotalSeconds >= 1 )
 			{
 				lblFileNumber.Text = n.ToString() +" of "+total.ToString()+" files";
 				

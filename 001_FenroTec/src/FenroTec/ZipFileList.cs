@@ -95,10 +95,11 @@ namespace FenroTec
 
         public ZipFileList(string zip)
         {
+            ZipFile zip1 = null;
             try
             {
                 zipFileName = zip;
-                ZipFile zip1 = new ZipFile(zip);
+                zip1 = new ZipFile(zip);
 
                 foreach (ZipEntry ze in zip1)
                 {
@@ -119,7 +120,6 @@ namespace FenroTec
                     // entries keep their source path there.
                     Add(new ZipData(ze.Name.Replace("/", "\\"), "", ze.DateTime, ze.Size, ratio, ze.IsCrypted, ze.IsDirectory));
                 }
-                zip1.Close();
                 IComparer myComparer = new CompareData();
                 // Later lookups use binary search, so the list must be sorted after loading.
                 Sort(myComparer);
@@ -128,6 +128,11 @@ namespace FenroTec
             {
                 Util.TrataErro("4-zf:" + e.ToString());
                 MessageBox.Show("Bad zip file: " + zip);
+            }
+            finally
+            {
+                if (zip1 != null)
+                    zip1.Close();
             }
         }
 
@@ -618,7 +623,7 @@ namespace FenroTec
                         else
                         {
                             string pathDest = Path.GetDirectoryName(zd.name);
-                            Util.GetMMC(ref ret, ref primeiro, zd.name);
+                            Util.GetMMC(ref ret, ref primeiro, pathDest);
                             if (ret == "")
                                 return "";
                         }

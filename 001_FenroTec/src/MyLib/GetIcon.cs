@@ -59,7 +59,10 @@ namespace MyLib
 				key = shFile.iIcon.ToString();
 				int i=iL.Images.IndexOfKey(key);
 				if(i >= 0)
+				{
+					Win32Ico.DestroyIcon(shFile.hIcon);
 					return i;
+				}
 			}
 			
 			try
@@ -73,6 +76,11 @@ namespace MyLib
 				// A handle that Icon.FromHandle rejects yields -1 instead of an exception.
 				return -1;
 			}
+			finally
+			{
+				// The image list keeps its own copy; the shell's handle is ours to destroy.
+				Win32Ico.DestroyIcon(shFile.hIcon);
+			}
 		}
 		
 		public static Icon Get(string fName, bool isFile)
@@ -80,11 +88,16 @@ namespace MyLib
 			Win32Ico.SHFILEINFO shFile = GetHIcon(fName, isFile, false, SHGFI.SHGFI_LARGEICON);
 			try
 			{
-				return Icon.FromHandle(shFile.hIcon);
+				// The clone owns its own copy, so the shell's handle can be destroyed.
+				return (Icon)Icon.FromHandle(shFile.hIcon).Clone();
 			}
 			catch
 			{
 				return null;
+			}
+			finally
+			{
+				Win32Ico.DestroyIcon(shFile.hIcon);
 			}
 		}
 				

@@ -30,7 +30,8 @@ namespace ICSharpCode.SharpZipLib.GZip
 
 		private void WriteHeader()
 		{
-			int mod_time = (int)((		DateTime.Now.Ticks / 10000));
+			// The header's time is in seconds since 1970, UTC.
+			int mod_time = (int)((DateTime.UtcNow - new DateTime(1970, 1, 1)).Ticks / TimeSpan.TicksPerSecond);
 			byte[] gzipHeader = {
 
 							(byte)(GZipConstants.GZIP_MAGIC >> 8),
@@ -81,6 +82,9 @@ namespace ICSharpCode.SharpZipLib.GZip
 
 		public override void Finish()
 		{
+			// A stream already finished has its footer; Close after Finish writes nothing more.
+			if (deflater_.IsFinished)
+				return;
 			base.Finish();
 
 			// The footer's size field holds the input length in 32 bits; TotalIn is a long, so
