@@ -319,7 +319,7 @@ namespace FenroTec
                     AnalisaDir(s, out t, out n, out ns);
                     tamanho += t;
                     nroArq += n;
-                    nSubDir += ns;
+                    nSubDir += ns + 1;
                 }
                 string[] arqs = Directory.GetFiles(dir);
                 nroArq += arqs.Length;
@@ -745,8 +745,8 @@ namespace FenroTec
                 path = ComBarraX(path)+"PeldevioUnzip.exe";
 
                 // The unzipper is expected in the same folder as this executable. "%1" receives
-                // the clicked file's path, unquoted.
-                fa.AddCommand("open", path + " %1");
+                // the clicked file's path; both are quoted, so paths with spaces stay whole.
+                fa.AddCommand("open", "\"" + path + "\" \"%1\"");
                 try
                 {
                     string p = Path.GetDirectoryName(path);
