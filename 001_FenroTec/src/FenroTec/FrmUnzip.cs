@@ -676,13 +676,14 @@ namespace FenroTec
         /// </summary>
         private bool AbreEm(ref ZipInputStream zis, string nome, bool seguinte)
         {
-            long posição = -1;
+            long posição;
             using (ZipFile zf = new ZipFile(this.zipFile))
             {
                 long início = zf.GetEntry(nome).Offset;
+                posição = seguinte ? -1 : início;
                 foreach (ZipEntry ze in zf)
                 {
-                    if (seguinte ? ze.Offset > início && (posição < 0 || ze.Offset < posição) && fileList.Contains(ze.Name.Replace("/", "\\")) : ze.Offset == início)
+                    if (seguinte && ze.Offset > início && (posição < 0 || ze.Offset < posição) && fileList.Contains(ze.Name.Replace("/", "\\")))
                     {
                         posição = ze.Offset;
                     }
